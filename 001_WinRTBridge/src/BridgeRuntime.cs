@@ -6,7 +6,7 @@ using static System.Runtime.InteropServices.Marshal;
 
 namespace WinRTBridge
 {
-    internal sealed partial class BridgeRuntime : IBridge
+    public sealed partial class BridgeRuntime : IBridge
     {
         /// <summary>
         /// All helpers are static, so every BridgeRuntime instance hands out the same objects; the
@@ -21,6 +21,7 @@ namespace WinRTBridge
         private static WinRTTypeInformation     _typeInformation;
         private static UnityEngineObjectTools2  _unityEngineObjectTools;
         private static IDebugOutput             _debugOutput;
+        private static BridgeUtils              _utils;
 
         private static GcHandledObjects         _GCHandledObjects;
         private static ArrayTools2              _arrayTools;
@@ -45,8 +46,6 @@ namespace WinRTBridge
             _objectInstantiation        = new ObjectInstantiation2();
             _typeInformation            = new WinRTTypeInformation();
             _unityEngineObjectTools     = new UnityEngineObjectTools2();
-            // _utils is declared in another part of this partial class; it is assigned here with
-            // the rest.
             _utils                      = new BridgeUtils();
             _debugOutput                = new DebugOutput();
             _GCHandledObjects           = new GcHandledObjects();

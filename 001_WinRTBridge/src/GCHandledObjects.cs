@@ -11,21 +11,21 @@ namespace WinRTBridge
     public sealed class GCHandledObjects : IGCHandledObjects, Windows.Foundation.IStringable
     {
         public extern GCHandledObjects();
-        public static extern long ArrayToGCHandle([In] object o);
-        public static extern long ObjectToGCHandle([In] object o);
+        public static long ArrayToGCHandle([In] object o) => GcHandledObjects.ArrayToGCHandle(o);
+        public static long ObjectToGCHandle([In] object o) => GcHandledObjects.ObjectToGCHandle(o);
         /// <summary>
         /// The Retain form must be matched by FreeRetainedGCHandledObject, or the object stays
         /// reachable.
         /// </summary>
-        public static extern long ObjectToGCHandleRetain([In] object o);
-        public static extern void FreeRetainedGCHandledObject([In] long handleId);
-        public static extern object GCHandleToObject([In] long handleId);
+        public static long ObjectToGCHandleRetain([In] object o) => GcHandledObjects.ObjectToGCHandleRetain(o);
+        public static void FreeRetainedGCHandledObject([In] long handleId) => GcHandledObjects.FreeRetainedGCHandledObject(handleId);
+        public static object GCHandleToObject([In] long handleId) => GcHandledObjects.GCHandleToObject(handleId);
         /// <summary>
         /// Use this only for ids that came from ArrayToGCHandle, which expects the pinned-array
         /// form.
         /// </summary>
-        public static extern object GCHandleToPinnedArrayObject([In] long handleId);
-        public static extern int AllocatedObjectCountInternal { get; }
+        public static object GCHandleToPinnedArrayObject([In] long handleId) => GcHandledObjects.GCHandleToPinnedArrayObject(handleId);
+        public static int AllocatedObjectCountInternal => GcHandledObjects.AllocatedObjectCountInternal;
 
         public extern long GetPointerToReferences([In] int blockId);
         public extern bool ConvertObjectToBool([In] long handle);

@@ -193,11 +193,33 @@ namespace WinRTBridge
     class
     AssetBundleRequestIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(object o, IntPtr ptr)
+        {
+            AssetBundleRequest obj = (AssetBundleRequest)o;
+            obj.m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(object o)
+        {
+            AssetBundleRequest obj = (AssetBundleRequest)o;
+            return obj.m_Ptr;
+        }
     }
 
     class
     AssetBundleCreateRequestIntPtrMarshaler : IIntPtrMarshaler
     {
+        public void SetIntPtr(object o, IntPtr ptr)
+        {
+            AssetBundleCreateRequest obj = (AssetBundleCreateRequest)o;
+            obj.m_Ptr = ptr;
+        }
+
+        public IntPtr GetIntPtr(object o)
+        {
+            AssetBundleCreateRequest obj = (AssetBundleCreateRequest)o;
+            return obj.m_Ptr;
+        }
     }
 
     /// <summary>

@@ -99,5 +99,24 @@ namespace WinRTBridge
         }
 
         public List<byte> ReadListOfByte() => new List<byte>(ReadArrayOfByte());
+
+        public unsafe int ReadInt32()
+        {
+            int value;
+            _serializationReader_Read((int) &value, 4);
+            return value;
+        }
+
+        /// <summary>
+        /// Reads what WriteArrayOfByte writes: an Int32 count, then the raw bytes, with no
+        /// alignment after them.
+        /// </summary>
+        public unsafe byte[] ReadArrayOfByte()
+        {
+            var bytes = new byte[ReadInt32()];
+            fixed (byte* address = bytes)
+                _serializationReader_Read((int) address, bytes.Length);
+            return bytes;
+        }
     }
 }

@@ -108,6 +108,11 @@ namespace WinRTBridge
             }
         }
 
+        public unsafe void WriteInt32(int value)
+        {
+            _serializationWriter_Write((int) &value, 4);
+        }
+
         public void WriteListOfByte(List<byte> value)
         {
             // A null list is passed through as null, so it is written as a zero length.

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace WinRTBridge
 {
@@ -34,6 +35,26 @@ namespace WinRTBridge
             }
             
             return str1 + "]";
+        }
+
+        /// <summary>
+        /// Fills the player's struct for a type id. The struct is a plain table of pointers: slot 0
+        /// gets the type's name from GetTypeName as a null-terminated UTF-16 string (allocated with
+        /// Marshal.StringToHGlobalUni; the player owns it from then on), and slot 1 + i gets the
+        /// method handle of the script callback OptimizedFunctions.functionStrings[i], an instance
+        /// method without parameters declared on the type or a base type, or null where there is
+        /// none.
+        /// </summary>
+        internal static unsafe void GatherTypeInfo(int typeId, IntPtr typeInformation)
+        {
+            var type = WinRTTypeInformation.GetTypeFromTypeId(typeId);
+            var table = (void**) typeInformation;
+            StorePtr(table, (void*) Marshal.StringToHGlobalUni(GetTypeName(type)));
+            for (int i = 0; i < OptimizedFunctions.functionStrings.Length; ++i)
+            {
+                var method = InternalUtils.GetMethod(type, OptimizedFunctions.functionStrings[i], true, true, Type.EmptyTypes);
+                StorePtr(table + 1 + i, method != null ? (void*) method.MethodHandle.Value : null);
+            }
         }
 
         private static unsafe void StorePtr(void** target, void* value)

@@ -67,6 +67,11 @@ namespace WinRTBridge
     internal sealed partial class BridgeUtils : IUtils
     {
         /// <summary>
+        /// What the last failed LoadAssemblies call caught; the player reads it when it gets 0.
+        /// </summary>
+        public string LoadAssembliesError { get; private set; }
+
+        /// <summary>
         /// Returns the provider's result converted to int, or 0 on failure.
         /// </summary>
         public int LoadAssemblies(string assemblies)

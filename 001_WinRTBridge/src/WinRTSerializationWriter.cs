@@ -126,6 +126,17 @@ namespace WinRTBridge
             }
         }
 
+        /// <summary>
+        /// Counterpart of SerializationReader2.ReadStruct: the boxed struct is pinned and its
+        /// Marshal.SizeOf bytes are written from its address.
+        /// </summary>
+        internal void WriteStruct(Type type, object value)
+        {
+            var gcHandle = GCHandle.Alloc(value, GCHandleType.Pinned);
+            _serializationWriter_Write((int) gcHandle.AddrOfPinnedObject(), Marshal.SizeOf(type), Serialization.ShouldAlign(type));
+            gcHandle.Free();
+        }
+
         internal void WriteUnityEngineObject(object value)
         {
             _serializationWriter_WritePPtr(value != null ? ((UnityEngine.Object) value).GetInstanceID() : 0);

@@ -72,8 +72,8 @@ namespace UnityEngineProxy
         {
             long exception = 0;
             // The System.Type itself never crosses the boundary. Only the id from
-            // TypeInformation.GetTypeIdFromType is passed, so the native side sees just that id.
-            long result = PInvokeCalls.Object_CUSTOM_FindObjectsOfType(TypeInformation.GetTypeIdFromType(type), out exception);
+            // WinRTTypeInformation.GetTypeIdFromType is passed, so the native side sees just that id.
+            long result = PInvokeCalls.Object_CUSTOM_FindObjectsOfType(WinRTTypeInformation.GetTypeIdFromType(type), out exception);
             // check whether an exception was thrown
             if (exception != 0) { Exception e = (Exception)GCHandledObjects.GCHandleToObject(exception); GCHandledObjects.FreeRetainedGCHandledObject(exception); throw e; }
             // Array result, so the pinned-array conversion is used.
@@ -84,7 +84,7 @@ namespace UnityEngineProxy
         {
             long exception = 0;
             // Same type-to-id step as FindObjectsOfType.
-            long result = PInvokeCalls.Object_CUSTOM_FindSceneObjectsOfType(TypeInformation.GetTypeIdFromType(type), out exception);
+            long result = PInvokeCalls.Object_CUSTOM_FindSceneObjectsOfType(WinRTTypeInformation.GetTypeIdFromType(type), out exception);
             // check whether an exception was thrown
             if (exception != 0) { Exception e = (Exception)GCHandledObjects.GCHandleToObject(exception); GCHandledObjects.FreeRetainedGCHandledObject(exception); throw e; }
             // Array result, so the pinned-array conversion is used.
@@ -95,7 +95,7 @@ namespace UnityEngineProxy
         {
             long exception = 0;
             // Same type-to-id step as FindObjectsOfType.
-            long result = PInvokeCalls.Object_CUSTOM_FindObjectsOfTypeIncludingAssets(TypeInformation.GetTypeIdFromType(type), out exception);
+            long result = PInvokeCalls.Object_CUSTOM_FindObjectsOfTypeIncludingAssets(WinRTTypeInformation.GetTypeIdFromType(type), out exception);
             // check whether an exception was thrown
             if (exception != 0) { Exception e = (Exception)GCHandledObjects.GCHandleToObject(exception); GCHandledObjects.FreeRetainedGCHandledObject(exception); throw e; }
             // Array result, so the pinned-array conversion is used.
@@ -183,7 +183,7 @@ namespace UnityEngineProxy
         public static object Playable_CUSTOM_InternalCreate(System.Type type)
         {
             long exception = 0;
-            long result = PInvokeCalls.Playable_CUSTOM_InternalCreate(TypeInformation.GetTypeIdFromType(type), out exception);
+            long result = PInvokeCalls.Playable_CUSTOM_InternalCreate(WinRTTypeInformation.GetTypeIdFromType(type), out exception);
             // check whether an exception was thrown
             if (exception != 0) { Exception e = (Exception)GCHandledObjects.GCHandleToObject(exception); GCHandledObjects.FreeRetainedGCHandledObject(exception); throw e; }
             // Single object, so GCHandleToObject is used.

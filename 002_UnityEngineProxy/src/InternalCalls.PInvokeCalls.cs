@@ -1,0 +1,227 @@
+// The player's entry points behind the InternalCalls wrappers, one per name the wrappers call, with the
+// parameter types of the call sites. Every entry ends in `out long exception`: the player reports a failure
+// there as a retained handle to a managed Exception (the wrapper rethrows it and frees the handle), 0 for none.
+// Handle and array results come back as long handles. bool is passed as one byte (U1), as the C side expects.
+namespace UnityEngineProxy;
+
+using System;
+using System.Runtime.InteropServices;
+
+public static partial class InternalCalls
+{
+    /// <summary>
+    /// Looked up by name from BridgeUtils: the proxy reaches the player through PInvokeCalls.
+    /// </summary>
+    public static bool IsPlatformInvokeSupported() => true;
+
+    /// <summary>
+    /// Looked up by name from BridgeUtils: binds every entry point up front, so a player library
+    /// that lacks one fails at start rather than at its first call.
+    /// </summary>
+    public static void SetupDelegates() => Marshal.PrelinkAll(typeof(PInvokeCalls));
+
+    internal static class PInvokeCalls
+    {
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromBooleanArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromByteArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromCharArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromDoubleArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromFloatArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromIntArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromLongArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromObjectArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AndroidJNI_CUSTOM_FromShortArray(IntPtr array, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void AndroidJNI_CUSTOM_INTERNAL_CALL_ToObjectArray(long array, IntPtr arrayClass, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void AndroidJNI_CUSTOM_SetDoubleField(IntPtr obj, IntPtr fieldID, double val, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void AndroidJNI_CUSTOM_SetStaticDoubleField(IntPtr clazz, IntPtr fieldID, double val, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AnimationCurve_CUSTOM_GetKeys(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AnimationState_Get_Custom_PropClip(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AnimatorClipInfo_CUSTOM_ClipInstanceToScriptingObject(int instanceID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void AnimatorControllerPlayable_CUSTOM_SetFloatString(IntPtr that, IntPtr name, float paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void Application_CUSTOM_ReplyToUserAuthorizationRequest([MarshalAs(UnmanagedType.U1)] bool reply, [MarshalAs(UnmanagedType.U1)] bool remember, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float AreaEffector2D_Get_Custom_PropAngularDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float AreaEffector2D_Get_Custom_PropDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float AreaEffector2D_Get_Custom_PropForceAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float AreaEffector2D_Get_Custom_PropForceMagnitude(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float AreaEffector2D_Get_Custom_PropForceVariation(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundleCreateRequest_Get_Custom_PropAssetBundle(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundleManifest_CUSTOM_GetAllAssetBundles(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundleManifest_CUSTOM_GetAllAssetBundlesWithVariant(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundleRequest_Get_Custom_PropAllAssets(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundleRequest_Get_Custom_PropAsset(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundle_CUSTOM_GetAllAssetNames(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundle_CUSTOM_GetAllScenePaths(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long AssetBundle_Get_Custom_PropMainAsset(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long BillboardAsset_CUSTOM_GetImageTexCoords(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long BillboardAsset_CUSTOM_GetIndices(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long BillboardAsset_CUSTOM_GetVertices(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long BillboardAsset_Get_Custom_PropMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long BillboardRenderer_Get_Custom_PropBillboard(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropAngularDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropDensity(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropFlowAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropFlowMagnitude(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropFlowVariation(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropLinearDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float BuoyancyEffector2D_Get_Custom_PropSurfaceLevel(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Camera_CUSTOM_GetHDRWarnings(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Camera_CUSTOM_GetStereoProjectionMatrices(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Camera_CUSTOM_GetStereoViewMatrices(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Camera_Get_Custom_PropLayerCullDistances(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Camera_Get_Custom_PropTargetTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ClothSphereColliderPair_CUSTOM_SphereColliderFromInstanceID(int instanceID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float Cloth_Get_Custom_PropBendingStiffness(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float Cloth_Get_Custom_PropDamping(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float Cloth_Get_Custom_PropSleepThreshold(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float Cloth_Get_Custom_PropStretchingStiffness(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Collider2D_Get_Custom_PropAttachedRigidbody(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Collider2D_Get_Custom_PropSharedMaterial(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void Collider_CUSTOM_INTERNAL_CALL_ClosestPointOnBounds(long self, IntPtr position, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Collider_Get_Custom_PropAttachedRigidbody(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Collider_Get_Custom_PropMaterial(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Collider_Get_Custom_PropSharedMaterial(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void CommandBuffer_CUSTOM_Blit_Identifier(long self, IntPtr source, IntPtr dest, IntPtr mat, int pass, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void CommandBuffer_CUSTOM_GetTemporaryRT(long self, int nameID, int width, int height, int depthBuffer, int filter, int format, int readWrite, int antiAliasing, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void CommandBuffer_CUSTOM_INTERNAL_CALL_ClearRenderTarget(long self, [MarshalAs(UnmanagedType.U1)] bool clearDepth, [MarshalAs(UnmanagedType.U1)] bool clearColor, IntPtr backgroundColor, float depth, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Component_Get_Custom_PropGameObject(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Component_Get_Custom_PropTransform(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float ConstantForce2D_Get_Custom_PropTorque(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ContactPoint_CUSTOM_ColliderFromInstanceId(int instanceID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long CullingGroup_Get_Custom_PropTargetCamera(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long DownloadHandlerBuffer_CUSTOM_InternalGetData(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float FixedJoint2D_Get_Custom_PropDampingRatio(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float FixedJoint2D_Get_Custom_PropFrequency(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float FixedJoint2D_Get_Custom_PropReferenceAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIStyleState_CUSTOM_GetBackgroundInternal(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIStyleState_CUSTOM_GetBackgroundInternalFromDeserialization(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIStyle_CUSTOM_GetFontInternal(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIStyle_CUSTOM_GetFontInternalDuringLoadingThread(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void GUIStyle_CUSTOM_INTERNAL_CALL_SetMouseTooltip(long self, IntPtr tooltip, IntPtr screenRect, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUITexture_Get_Custom_PropBorder(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUITexture_Get_Custom_PropTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIUtility_CUSTOM_Internal_GetBuiltinSkin(int skin, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GUIUtility_CUSTOM_Internal_GetDefaultSkin(int skinMode, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GameObject_CUSTOM_Find(IntPtr name, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GameObject_CUSTOM_FindGameObjectWithTag(IntPtr tag, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GameObject_CUSTOM_FindGameObjectsWithTag(IntPtr tag, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GameObject_Get_Custom_PropTransform(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void GeometryUtility_CUSTOM_INTERNAL_CALL_CalculateBounds(long positions, IntPtr transform, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Gradient_Get_Custom_PropAlphaKeys(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Gradient_Get_Custom_PropColorKeys(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long GraphicsSettings_CUSTOM_GetCustomShader(int type, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void HumanPoseHandler_CUSTOM_Internal_HumanPoseHandler(long self, IntPtr avatar, IntPtr root, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LODGroup_CUSTOM_GetLODs(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LensFlare_Get_Custom_PropFlare(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LightProbeGroup_Get_Custom_PropProbePositions(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LightProbes_Get_Custom_PropBakedProbes(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LightProbes_Get_Custom_PropPositions(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Light_Get_Custom_PropCookie(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Light_Get_Custom_PropFlare(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LineRenderer_Get_Custom_PropColorGradient(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long LineRenderer_Get_Custom_PropWidthCurve(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Material_Get_Custom_PropShader(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Material_Get_Custom_PropShaderKeywords(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long MeshFilter_Get_Custom_PropMesh(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long MeshFilter_Get_Custom_PropSharedMesh(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long MeshRenderer_Get_Custom_PropAdditionalVertexStreams(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Mesh_Get_Custom_PropBindposes(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Mesh_Get_Custom_PropBoneWeights(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Object_CUSTOM_FindObjectsOfType(int typeId, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Object_CUSTOM_FindObjectsOfTypeIncludingAssets(int typeId, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Object_CUSTOM_FindSceneObjectsOfType(int typeId, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Object_CUSTOM_Internal_CloneSingle(IntPtr data, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ParticleCollisionEvent_CUSTOM_InstanceIDToCollider(int instanceID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ParticleCollisionEvent_CUSTOM_InstanceIDToColliderComponent(int instanceID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ParticleSystem_MainModule_CUSTOM_GetCustomSimulationSpace(IntPtr system, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ParticleSystem_ShapeModule_CUSTOM_GetMesh(IntPtr system, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PhysicsMaterial2D_Get_Custom_PropBounciness(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PhysicsMaterial2D_Get_Custom_PropFriction(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PlatformEffector2D_Get_Custom_PropRotationalOffset(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PlatformEffector2D_Get_Custom_PropSideArc(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PlatformEffector2D_Get_Custom_PropSurfaceArc(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void Playable_CUSTOM_INTERNAL_CALL_SetInputWeightInternal(IntPtr playable, IntPtr input, float weight, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Playable_CUSTOM_InternalCreate(int typeId, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PointEffector2D_Get_Custom_PropAngularDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PointEffector2D_Get_Custom_PropDistanceScale(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PointEffector2D_Get_Custom_PropDrag(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PointEffector2D_Get_Custom_PropForceMagnitude(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float PointEffector2D_Get_Custom_PropForceVariation(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ProceduralMaterial_CUSTOM_GetGeneratedTextures(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ProceduralMaterial_CUSTOM_GetProceduralPropertyDescriptions(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ProceduralTexture_CUSTOM_GetProceduralMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Projector_Get_Custom_PropMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void RectOffset_CUSTOM_INTERNAL_CALL_Add(long self, IntPtr rect, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void RectOffset_CUSTOM_INTERNAL_CALL_Remove(long self, IntPtr rect, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long RectTransform_Get_Custom_PropDrivenByObject(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ReflectionProbe_Get_Custom_PropBakedTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ReflectionProbe_Get_Custom_PropCustomBakedTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ReflectionProbe_Get_Custom_PropTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float RelativeJoint2D_Get_Custom_PropAngularOffset(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float RelativeJoint2D_Get_Custom_PropCorrectionScale(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropLightProbeProxyVolumeOverride(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropMaterials(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropProbeAnchor(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropSharedMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropSharedMaterials(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Renderer_Get_Custom_PropStaticBatchRootTransform(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long ScriptableObject_CUSTOM_CreateInstance(IntPtr className, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_Find(IntPtr name, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_FindBuiltin(IntPtr name, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_GetGlobalFloatArrayImpl(int nameID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_GetGlobalMatrixArrayImpl(int nameID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_GetGlobalTexture(int nameID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Shader_CUSTOM_GetGlobalVectorArrayImpl(int nameID, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long SkinnedMeshRenderer_Get_Custom_PropBones(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long SkinnedMeshRenderer_Get_Custom_PropRootBone(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long SkinnedMeshRenderer_Get_Custom_PropSharedMesh(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Skybox_Get_Custom_PropMaterial(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SliderJoint2D_Get_Custom_PropAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SliderJoint2D_Get_Custom_PropJointSpeed(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SliderJoint2D_Get_Custom_PropJointTranslation(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SliderJoint2D_Get_Custom_PropReferenceAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long SpriteRenderer_CUSTOM_GetSprite_INTERNAL(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Sprite_Get_Custom_PropAssociatedAlphaSplitTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Sprite_Get_Custom_PropTexture(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Sprite_Get_Custom_PropTriangles(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Sprite_Get_Custom_PropUv(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Sprite_Get_Custom_PropVertices(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SurfaceEffector2D_Get_Custom_PropForceScale(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SurfaceEffector2D_Get_Custom_PropSpeed(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float SurfaceEffector2D_Get_Custom_PropSpeedVariation(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float TargetJoint2D_Get_Custom_PropDampingRatio(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float TargetJoint2D_Get_Custom_PropFrequency(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float TargetJoint2D_Get_Custom_PropMaxForce(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TextAsset_Get_Custom_PropBytes(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TextGenerator_CUSTOM_GetCharactersArray(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TextGenerator_CUSTOM_GetLinesArray(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TextGenerator_CUSTOM_GetVerticesArray(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Texture2D_CUSTOM_EncodeToPNG(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Texture2D_CUSTOM_GetRawTextureData(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TrailRenderer_Get_Custom_PropColorGradient(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long TrailRenderer_Get_Custom_PropWidthCurve(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Transform_Get_Custom_PropParentInternal(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long Transform_Get_Custom_PropRoot(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long UnityWebRequest_CUSTOM_InternalBegin(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long UnityWebRequest_CUSTOM_InternalGetResponseHeaderKeys(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern void UnityWebRequest_CUSTOM_InternalSetRequestHeader(long self, IntPtr name, IntPtr paramValue, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long UnityWebRequest_Get_Custom_PropDownloadHandler(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long UnityWebRequest_Get_Custom_PropUploadHandler(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long UploadHandlerRaw_CUSTOM_InternalGetData(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long WWW_Get_Custom_PropAssetBundle(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long WWW_Get_Custom_PropBytes(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern long WWW_Get_Custom_PropMovie(long self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropBrakeTorque(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropForceAppPointDistance(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropMass(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropMotorTorque(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropRadius(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropRpm(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropSprungMass(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropSteerAngle(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropSuspensionDistance(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelCollider_Get_Custom_PropWheelDampingRate(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelJoint2D_Get_Custom_PropJointSpeed(IntPtr self, out long exception);
+        [DllImport("UnityPlayer")] internal static extern float WheelJoint2D_Get_Custom_PropJointTranslation(IntPtr self, out long exception);
+    }
+}
