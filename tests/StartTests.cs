@@ -50,6 +50,12 @@ namespace Tests
             var load = typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Internal.$Metadata").GetMethod("Load");
             Assert.NotEqual(0, metadata);
             Assert.Equal(metadata, (int) (IntPtr) load.Invoke(null, null));
+
+            var o = new object();
+            int handle = Player.Bridge.GCHandles.Create(o);
+            Assert.Same(o, ScriptingUtils._gcHandleToObjectCallback(new IntPtr(handle)));
+            Player.Bridge.GCHandles.Release(handle);
+            Assert.NotNull(ScriptingUtils._getMethodDelegate(typeof(Outer.Inner<int>), "Awake", true, true, Type.EmptyTypes));
         }
 
         [Fact]

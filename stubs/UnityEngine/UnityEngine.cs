@@ -66,13 +66,14 @@ namespace UnityEngine
         public AnimationCurve(IntPtr ptr) { m_Ptr = ptr; }
     }
 
-    public class RectOffset { public IntPtr m_Ptr; }
+    // Serializable, as script fields of these types are saved.
+    [Serializable] public class RectOffset { public IntPtr m_Ptr; }
     public class AnimationState { public IntPtr m_Ptr; }
     public class Coroutine { public IntPtr m_Ptr; }
     public class Gradient { public IntPtr m_Ptr; }
     public class MaterialPropertyBlock { public IntPtr m_Ptr; }
     public class GUIStyleState { public IntPtr m_Ptr; }
-    public class GUIStyle { public IntPtr m_Ptr; }
+    [Serializable] public class GUIStyle { public IntPtr m_Ptr; }
     public class AsyncOperation { public IntPtr m_Ptr; }
     public class ComputeBuffer { public IntPtr m_Ptr; }
     public class WWW { public IntPtr m_Ptr; }
