@@ -38,8 +38,8 @@ mono32() {
 }
 
 build() {
+    # The tests reference the example host, so this builds everything.
     dotnet build tests/Tests.csproj -o "$OUT/bin" -nologo -v q -clp:ErrorsOnly\;NoSummary
-    dotnet build stubs/Player/Host/Host.csproj -o "$OUT/bin" -nologo -v q -clp:ErrorsOnly\;NoSummary
     "$CC32" -shared -fPIC -O2 -Wall -o "$OUT/bin/libUnityPlayer.so" stubs/Player/UnityPlayer.c
 }
 
