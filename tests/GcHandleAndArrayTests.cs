@@ -5,14 +5,13 @@ using System.Threading;
 using UnityEngine;
 using WinRTBridge;
 using Xunit;
+using static Tests.Player;
 
 namespace Tests
 {
     public class GcHandleAndArrayTests
     {
         static int Id(Type type) => WinRTTypeInformation.GetTypeIdFromType(type);
-        static long Handle(object o) => GCHandledObjects.ObjectToGCHandle(o);
-        static object Target(long handle) => GCHandledObjects.GCHandleToObject(handle);
 
         static int WeakHandleToGarbage()
         {

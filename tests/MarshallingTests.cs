@@ -8,14 +8,13 @@ using UnityEngine.Experimental.Director;
 using UnityEngine.Networking;
 using WinRTBridge;
 using Xunit;
+using static Tests.Player;
 
 namespace Tests
 {
     public class MarshallingTests
     {
         static IMarshalling Marshalling => Player.Bridge.Marshalling;
-        static long Handle(object o) => GCHandledObjects.ObjectToGCHandle(o);
-        static object Target(long handle) => GCHandledObjects.GCHandleToObject(handle);
 
         class FileDownload : DownloadHandler
         {

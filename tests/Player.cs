@@ -16,6 +16,9 @@ namespace Tests
         static readonly ExceptionHandler Handler = Handled.Add;
         static readonly ExceptionLogger Logger = (handle, description) => Log.Add(description);
 
+        public static long Handle(object o) => GCHandledObjects.ObjectToGCHandle(o);
+        public static object Target(long handle) => GCHandledObjects.GCHandleToObject(handle);
+
         public static List<string> CaptureLog()
         {
             Bridge.ExceptionHandling.Initialize(Handler, Logger);

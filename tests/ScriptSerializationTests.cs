@@ -6,6 +6,7 @@ using Host;
 using UnityEngine;
 using WinRTBridge;
 using Xunit;
+using static Tests.Player;
 
 namespace Tests
 {
@@ -80,8 +81,6 @@ namespace Tests
     public class ScriptSerializationTests
     {
         static IMonoBehaviourSerialization Scripts => BridgeRuntime.GetInstance().MonoBehaviourSerialization;
-
-        static long Handle(object o) => GCHandledObjects.ObjectToGCHandle(o);
 
         [Fact]
         public void ScriptFieldsRoundTripThroughThePlayersCallbacks()

@@ -5,13 +5,12 @@ using System.Threading;
 using UnityEngine;
 using WinRTBridge;
 using Xunit;
+using static Tests.Player;
 
 namespace Tests
 {
     public class UtilsTests
     {
-        static long Handle(object o) => GCHandledObjects.ObjectToGCHandle(o);
-
         sealed class Finalizable
         {
             public static bool Finalized;
