@@ -1,6 +1,5 @@
 // Example host: starts the bridge the way the native player does and prints what it did.
 using System;
-using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using BridgeInterface;
 using WinRTBridge;
@@ -41,8 +40,8 @@ namespace Host
                 + ", OnGUI " + (Marshal.ReadIntPtr(info, 3 * IntPtr.Size) != IntPtr.Zero ? "found" : "missing"));
             IntPtr message = Marshal.StringToHGlobalAnsi("thrown through the table");
             long thrown = ((delegate* unmanaged[Cdecl]<IntPtr, long>) Slot(table, 29))(message);
-            Console.WriteLine("function table: ThrowNewException gave " + GCHandledObjects.GCHandleToObject(thrown).GetType().Name
-                + ": " + ((Exception) GCHandledObjects.GCHandleToObject(thrown)).Message);
+            var exception = (Exception) GCHandledObjects.GCHandleToObject(thrown);
+            Console.WriteLine("function table: ThrowNewException gave " + exception.GetType().Name + ": " + exception.Message);
             GCHandledObjects.FreeRetainedGCHandledObject(thrown);
 
             var buffer = new ScriptBuffer();
