@@ -13,6 +13,10 @@ namespace Tests
     {
         static int Id(Type type) => WinRTTypeInformation.GetTypeIdFromType(type);
 
+        struct Holder { public object Held; }
+        struct Outer { public Holder Inner; }
+        enum Shade : byte { Dark, Light }
+
         static int WeakHandleToGarbage()
         {
             // Made on a thread that ends, so no stale stack slot keeps the target alive under Mono.
@@ -76,8 +80,13 @@ namespace Tests
             Assert.Equal(new[] { 0, 42, 0 }, (int[]) tools.GetArrayObject(ints));
             Assert.Equal(42, Target(tools.GetArrayValue(ints, 1)));
 
-            var grid = (int[,]) tools.GetArrayObject(make.CreateArray2D(Id(typeof(int)), 2, 3));
+            long gridHandle = make.CreateArray2D(Id(typeof(int)), 2, 3);
+            var grid = (int[,]) tools.GetArrayObject(gridHandle);
             Assert.Equal(new[] { 2, 3 }, new[] { grid.GetLength(0), grid.GetLength(1) });
+            tools.SetArrayValue(gridHandle, 4, Handle(7));
+            Assert.Equal(7, grid[1, 1]);
+            Assert.Equal(7, Marshal.ReadInt32(new IntPtr(tools.GetArrayPointerToElement(gridHandle)), 4 * 4));
+            Assert.Equal(7, Target(tools.GetArrayValue(gridHandle, 4)));
             var cube = (float[,,]) tools.GetArrayObject(make.CreateArray3D(Id(typeof(float)), 2, 3, 4));
             Assert.Equal(new[] { 2, 3, 4 }, new[] { cube.GetLength(0), cube.GetLength(1), cube.GetLength(2) });
 
@@ -114,12 +123,13 @@ namespace Tests
             Assert.Equal(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(string)), 2)));
             Assert.Equal(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(ContactPoint2D)), 2)));
             Assert.Equal(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(CharacterInfo)), 2)));
+            Assert.Equal(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(Outer)), 2)));
             Assert.Equal(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(int)), 0)));
             Assert.NotEqual(0, tools.GetArrayPointerToElement(make.CreateArray(Id(typeof(Vector3)), 1)));
         }
 
         [Fact]
-        public void EnumArrayAddressPointsAtAnIntCopy()
+        public void EnumArrayAddressPointsAtACopyOfTheUnderlyingType()
         {
             var tools = Player.Bridge.ArrayTools;
             var days = new[] { DayOfWeek.Monday, DayOfWeek.Friday };
@@ -132,6 +142,9 @@ namespace Tests
             tools.SetArrayValue(array, 1, Handle(DayOfWeek.Sunday));
             Assert.Equal(DayOfWeek.Sunday, days[1]);
             Assert.Equal(DayOfWeek.Sunday, Target(tools.GetArrayValue(array, 1)));
+
+            var shades = new[] { Shade.Dark, Shade.Light };
+            Assert.Equal(1, Marshal.ReadByte(new IntPtr(tools.GetArrayPointerToElement(GCHandledObjects.ArrayToGCHandle(shades))), 1));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace WinRTBridge
         Array array;
 
         // Cache results of IsBlittable
-        static internal Dictionary<Type, bool> m_CachedBlittableTypes = new Dictionary<Type, bool>();
+        static internal ConcurrentDictionary<Type, bool> m_CachedBlittableTypes = new ConcurrentDictionary<Type, bool>();
 
         /// <summary>
         /// Non-array targets leave both arrays null; Length then reports 0 and Ptr reports 0.
@@ -33,12 +33,12 @@ namespace WinRTBridge
             if (originalArray != null)
             {
                 var elementType = originalArray.GetType().GetElementType();
-                // Enum arrays are copied into an int array, so Ptr points at that copy, while
-                // SetValue and GetValue act on the original array.
+                // Enum arrays are copied into an array of their underlying type, so Ptr points at
+                // that copy, while SetValue and GetValue act on the original array.
                 if (elementType.GetTypeInfo().IsEnum)
                 {
-                    // Enum arrays are only supported if Enums are int
-                    array = originalArray.Cast<int>().ToArray();
+                    array = Array.CreateInstance(Enum.GetUnderlyingType(elementType), originalArray.Length);
+                    Array.Copy(originalArray, array, originalArray.Length);
                 }
 
                 // Only blittable element types are pinned; for others Ptr stays 0.
@@ -56,8 +56,7 @@ namespace WinRTBridge
         }
 
         /// <summary>
-        /// Results are cached per element type; the dictionary has no locking, so concurrent first
-        /// calls are not guarded.
+        /// Results are cached per element type, in a dictionary that is safe for concurrent first calls.
         /// </summary>
         internal static bool IsBlittable(Array array)
         {
@@ -83,9 +82,11 @@ namespace WinRTBridge
                 var fields = type.GetTypeInfo().DeclaredFields;
                 foreach (var field in fields)
                 {
-                    // Only direct fields are checked: a struct holding a class reference or a bool
-                    // counts as not blittable, and nested structs are not examined.
-                    if (field.FieldType.GetTypeInfo().IsClass || field.FieldType == typeof(bool))
+                    // A struct holding a class reference or a bool counts as not blittable, and so
+                    // does one holding such a struct.
+                    if (field.FieldType.GetTypeInfo().IsClass || field.FieldType == typeof(bool) ||
+                        (!field.IsStatic && field.FieldType.GetTypeInfo().IsValueType &&
+                         !field.FieldType.GetTypeInfo().IsPrimitive && !IsBlittable(Array.CreateInstance(field.FieldType, 0))))
                     {
                         simpleResult = false;
                         break;
@@ -110,12 +111,29 @@ namespace WinRTBridge
 
         public void SetValue(int index, object value)
         {
-            originalArray.SetValue(value, index);
+            if (originalArray.Rank == 1)
+                originalArray.SetValue(value, index);
+            else
+                originalArray.SetValue(value, Indices(index));
         }
 
         public object GetValue(int index)
         {
-            return originalArray.GetValue(index);
+            return originalArray.Rank == 1 ? originalArray.GetValue(index) : originalArray.GetValue(Indices(index));
+        }
+
+        // Elements of 2D and 3D arrays are counted in the order Ptr lays them out, the last index
+        // changing fastest.
+        int[] Indices(int index)
+        {
+            var indices = new int[originalArray.Rank];
+            for (int dimension = indices.Length - 1; dimension > 0; dimension--)
+            {
+                indices[dimension] = index % originalArray.GetLength(dimension);
+                index /= originalArray.GetLength(dimension);
+            }
+            indices[0] = index;
+            return indices;
         }
 
         public int Length
