@@ -538,8 +538,9 @@ namespace WinRTBridge
         {
             try
             {
-                // Runs one deferred pass only, so slots still waiting for a second pass count as
-                // leaks.
+                // Two deferred passes, so slots released since the last pass are freed before the
+                // leak check.
+                FreeHandles();
                 FreeHandles();
 
                 if (checkForLeaks)
@@ -803,8 +804,7 @@ namespace WinRTBridge
                     return 399;
                 if (string.Compare(name, "Assembly-UnityScript-firstpass.dll", StringComparison.OrdinalIgnoreCase) == 0)
                     return 398;
-                // This name is matched as written, ".dll-firstpass" included.
-                if (string.Compare(name, "Assembly-Boo.dll-firstpass", StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(name, "Assembly-Boo-firstpass.dll", StringComparison.OrdinalIgnoreCase) == 0)
                     return 397;
 
                 return 0;

@@ -37,9 +37,10 @@ namespace WinRTBridge
             else if (Serialization.ShouldSerializeType(listType) && listType.GetTypeInfo().IsClass)
             {
                 // Plain class elements are remapped in place, using the declared element type and
-                // not the runtime type.
+                // not the runtime type; null elements are skipped.
                 for (int i = 0; i != list.Count; i++)
-                    RemapFieldsOf(list[i], listType, remapper);
+                    if (list[i] != null)
+                        RemapFieldsOf(list[i], listType, remapper);
             }
         }
 

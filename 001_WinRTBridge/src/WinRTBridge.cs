@@ -116,7 +116,7 @@ namespace WinRTBridge
 
             // This matches by name only. If several declared methods share the name, the first one
             // enumerated is taken.
-            var method = type.GetTypeInfo().DeclaredMethods.First((System.Reflection.MethodInfo m) => m.Name == "SetupDelegates");
+            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault((System.Reflection.MethodInfo m) => m.Name == "SetupDelegates");
             if (method == null)
                 return;
 
@@ -130,7 +130,7 @@ namespace WinRTBridge
             if (type == null)
                 return false;
 
-            var method = type.GetTypeInfo().DeclaredMethods.First((System.Reflection.MethodInfo m) => m.Name == "IsPlatformInvokeSupported");
+            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault((System.Reflection.MethodInfo m) => m.Name == "IsPlatformInvokeSupported");
             if (method == null)
                 return false;
 
