@@ -13,4 +13,10 @@ namespace WinRTBridge
     unsafe delegate long SerializationWeaverReader_ReadPPtr();
     [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
     unsafe delegate void SerializationWeaverReader_ReadStruct(int ptr);
+    /// <summary>
+    /// The security attribute skips the unmanaged code permission check on each call through this
+    /// delegate.
+    /// </summary>
+    [System.Security.SuppressUnmanagedCodeSecurityAttribute()]
+    unsafe delegate void SerializationWeaverReader_Read(int ptr, int size);
 }
