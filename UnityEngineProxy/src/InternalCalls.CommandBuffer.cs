@@ -12,18 +12,18 @@ public static partial class InternalCalls
 	/// </summary>
 	public static void CommandBuffer_CUSTOM_Blit_Identifier(object self, System.IntPtr source, System.IntPtr dest, object mat, int pass)
 	{
-		var pinnedResultsValue__self = GCHandledObjects.ObjectToGCHandleRetain(self);
+		var thisHandle = GCHandledObjects.ObjectToGCHandleRetain(self);
 		long exceptionGCHandleValue;
-		PInvokeCalls.CommandBuffer_CUSTOM_Blit_Identifier(pinnedResultsValue__self, source, dest, (mat != null ? ((UnityEngine.Object)mat).m_CachedPtr : System.IntPtr.Zero), pass, out exceptionGCHandleValue);
+		PInvokeCalls.CommandBuffer_CUSTOM_Blit_Identifier(thisHandle, source, dest, (mat != null ? ((UnityEngine.Object)mat).m_CachedPtr : System.IntPtr.Zero), pass, out exceptionGCHandleValue);
 		// Freed before the exception check, so self's handle is released on both the success path
 		// and the failure path.
-		GCHandledObjects.FreeRetainedGCHandledObject (pinnedResultsValue__self);
+		GCHandledObjects.FreeRetainedGCHandledObject (thisHandle);
 		if (exceptionGCHandleValue != 0)
 		{
-			var ex = (System.Exception)GCHandledObjects.GCHandleToObject((long)exceptionGCHandleValue);
+			var ex = (System.Exception)GCHandledObjects.GCHandleToObject(exceptionGCHandleValue);
 			// The exception handle is released before the throw. Without this, every native
 			// failure would leak one retained handle.
-			GCHandledObjects.FreeRetainedGCHandledObject((long)exceptionGCHandleValue);
+			GCHandledObjects.FreeRetainedGCHandledObject(exceptionGCHandleValue);
 			throw ex;
 		}
 
@@ -31,16 +31,16 @@ public static partial class InternalCalls
 	
 	public static void CommandBuffer_CUSTOM_GetTemporaryRT(object self, int nameID, int width, int height, int depthBuffer, int filter, int format, int readWrite, int antiAliasing)
 	{
-		var pinnedResultsValue__self = GCHandledObjects.ObjectToGCHandleRetain(self);
+		var thisHandle = GCHandledObjects.ObjectToGCHandleRetain(self);
 		long exceptionGCHandleValue;
 		// A nonzero exceptionGCHandleValue signals that the native side raised an exception, and
 		// zero means success.
-		PInvokeCalls.CommandBuffer_CUSTOM_GetTemporaryRT(pinnedResultsValue__self, nameID, width, height, depthBuffer, filter, format, readWrite, antiAliasing, out exceptionGCHandleValue);
-		GCHandledObjects.FreeRetainedGCHandledObject (pinnedResultsValue__self);
+		PInvokeCalls.CommandBuffer_CUSTOM_GetTemporaryRT(thisHandle, nameID, width, height, depthBuffer, filter, format, readWrite, antiAliasing, out exceptionGCHandleValue);
+		GCHandledObjects.FreeRetainedGCHandledObject (thisHandle);
 		if (exceptionGCHandleValue != 0)
 		{
-			var ex = (System.Exception)GCHandledObjects.GCHandleToObject((long)exceptionGCHandleValue);
-			GCHandledObjects.FreeRetainedGCHandledObject((long)exceptionGCHandleValue);
+			var ex = (System.Exception)GCHandledObjects.GCHandleToObject(exceptionGCHandleValue);
+			GCHandledObjects.FreeRetainedGCHandledObject(exceptionGCHandleValue);
 			throw ex;
 		}
 
@@ -48,14 +48,14 @@ public static partial class InternalCalls
 	
 	public static void CommandBuffer_CUSTOM_INTERNAL_CALL_ClearRenderTarget(object self, bool clearDepth, bool clearColor, System.IntPtr backgroundColor, float depth)
 	{
-		var pinnedResultsValue__self = GCHandledObjects.ObjectToGCHandleRetain(self);
+		var thisHandle = GCHandledObjects.ObjectToGCHandleRetain(self);
 		long exceptionGCHandleValue;
-		PInvokeCalls.CommandBuffer_CUSTOM_INTERNAL_CALL_ClearRenderTarget(pinnedResultsValue__self, clearDepth, clearColor, backgroundColor, depth, out exceptionGCHandleValue);
-		GCHandledObjects.FreeRetainedGCHandledObject (pinnedResultsValue__self);
+		PInvokeCalls.CommandBuffer_CUSTOM_INTERNAL_CALL_ClearRenderTarget(thisHandle, clearDepth, clearColor, backgroundColor, depth, out exceptionGCHandleValue);
+		GCHandledObjects.FreeRetainedGCHandledObject (thisHandle);
 		if (exceptionGCHandleValue != 0)
 		{
-			var ex = (System.Exception)GCHandledObjects.GCHandleToObject((long)exceptionGCHandleValue);
-			GCHandledObjects.FreeRetainedGCHandledObject((long)exceptionGCHandleValue);
+			var ex = (System.Exception)GCHandledObjects.GCHandleToObject(exceptionGCHandleValue);
+			GCHandledObjects.FreeRetainedGCHandledObject(exceptionGCHandleValue);
 			throw ex;
 		}
 

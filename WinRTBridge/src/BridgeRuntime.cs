@@ -23,7 +23,7 @@ namespace WinRTBridge
         private static IDebugOutput             _debugOutput;
         private static BridgeUtils              _utils;
 
-        private static GcHandledObjects         _GCHandledObjects;
+        private static GcHandledObjects         _gcHandledObjects;
         private static ArrayTools2              _arrayTools;
 
         // global singleton instance
@@ -48,7 +48,7 @@ namespace WinRTBridge
             _unityEngineObjectTools     = new UnityEngineObjectTools2();
             _utils                      = new BridgeUtils();
             _debugOutput                = new DebugOutput();
-            _GCHandledObjects           = new GcHandledObjects();
+            _gcHandledObjects           = new GcHandledObjects();
             _arrayTools                 = new ArrayTools2();
 
             // Left null so that GetInstance creates the instance on first call rather than at type
@@ -149,7 +149,7 @@ namespace WinRTBridge
         {
             get
             {
-                return _GCHandledObjects;
+                return _gcHandledObjects;
             }
         }
 

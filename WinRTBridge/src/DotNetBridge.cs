@@ -174,12 +174,12 @@ namespace WinRTBridge
                     }
                 }
 
-                Block b = new Block();
+                Block block = new Block();
                 // The id is built from the current count before the block is added, so it equals
                 // the new block's index.
-                long handleId = GenerateHandleIdDbg(_blocks.Count, b.AllocateHandle(o, retain), o);
+                long handleId = GenerateHandleIdDbg(_blocks.Count, block.AllocateHandle(o, retain), o);
 
-                _blocks.Add(b);
+                _blocks.Add(block);
 
                 return handleId;
             }
@@ -468,17 +468,17 @@ namespace WinRTBridge
         {
             get
             {
-                int t = 0;
+                int count = 0;
 
                 lock (_blocks)
                 {
                     for (int i = 0; i < _blocks.Count; ++i)
                     {
-                        t += Block.kMaxHandlesPerBlock - _blocks[i].FreeHandleCount;
+                        count += Block.kMaxHandlesPerBlock - _blocks[i].FreeHandleCount;
                     }
                 }
 
-                return t;
+                return count;
             }
         }
 
@@ -587,8 +587,8 @@ namespace WinRTBridge
             if (handle == 0)
                 return;
 
-            GCHandle hanldle = GCHandle.FromIntPtr(new IntPtr(handle));
-            hanldle.Free();
+            GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(handle));
+            gcHandle.Free();
         }
 
         public object GetObject(int handle)
@@ -596,8 +596,8 @@ namespace WinRTBridge
             if (handle == 0)
                 return null;
 
-            GCHandle hanldle = GCHandle.FromIntPtr(new IntPtr(handle));
-            return hanldle.Target;
+            GCHandle gcHandle = GCHandle.FromIntPtr(new IntPtr(handle));
+            return gcHandle.Target;
         }
 
         public int CreateGC(long objWrapper)
@@ -733,9 +733,9 @@ namespace WinRTBridge
         public int GetArrayTypeValue(long arrayObject, int index)
         {
             PinnedArray pinnedArr = (PinnedArray)GcHandledObjects.GCHandleToObject(arrayObject);
-            Type arr = (Type)pinnedArr.GetValue(index);
+            Type type = (Type)pinnedArr.GetValue(index);
 
-            return WinRTTypeInformation.GetTypeIdFromType(arr);
+            return WinRTTypeInformation.GetTypeIdFromType(type);
         }
 
         public int GetArrayLength(long arrayObject)
@@ -872,8 +872,8 @@ namespace WinRTBridge
                 // startup.
                 try
                 {
-                    Assembly b = Assembly.Load(new AssemblyName(assemblyName));
-                    appDomainAssemblies.Add(b);
+                    Assembly assembly = Assembly.Load(new AssemblyName(assemblyName));
+                    appDomainAssemblies.Add(assembly);
                 }
                 catch
                 {

@@ -48,10 +48,10 @@ namespace WinRTBridge
                 var parameters = method.GetParameters();
                 if (parameters.Length == methodParamTypes.Length)
                 {
-                    var flag = true;
-                    for (var index = 0; index < parameters.Length && flag; ++index)
-                        flag = parameters[index].ParameterType == methodParamTypes[index];
-                    if (flag)
+                    var parametersMatch = true;
+                    for (var index = 0; index < parameters.Length && parametersMatch; ++index)
+                        parametersMatch = parameters[index].ParameterType == methodParamTypes[index];
+                    if (parametersMatch)
                         return method;
                 }
             }

@@ -26,7 +26,7 @@ namespace WinRTBridge
         {
             byte result;
             // The native side writes one byte; any nonzero value is read as true.
-            transferFunctions.booleanTransfer((byte*)(&result), fieldName);
+            transferFunctions.booleanTransfer(&result, fieldName);
             return result != 0;
         }
 

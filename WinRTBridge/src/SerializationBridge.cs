@@ -34,9 +34,9 @@ namespace WinRTBridge
             _remapper = remapper;
         }
 
-        public void Deserialize(long target_)
+        public void Deserialize(long targetHandle)
         {
-            var target = GcHandledObjects.GCHandleToObject(target_);
+            var target = GcHandledObjects.GCHandleToObject(targetHandle);
             // The type stays set only while the fields are processed. If they throw, the reset
             // below is skipped and the type stays recorded for OutputFieldsOfLastSerializable.
             _lastSerializableType = target.GetType();
@@ -44,17 +44,17 @@ namespace WinRTBridge
             _lastSerializableType = null;
         }
 
-        public void Serialize(long target_)
+        public void Serialize(long targetHandle)
         {
-            var target = GcHandledObjects.GCHandleToObject(target_);
+            var target = GcHandledObjects.GCHandleToObject(targetHandle);
             _lastSerializableType = target.GetType();
             Serialization.SerializeFieldsOf(target, target.GetType(), _writer);
             _lastSerializableType = null;
         }
 
-        public void Remap(long target_)
+        public void Remap(long targetHandle)
         {
-            var target = GcHandledObjects.GCHandleToObject(target_);
+            var target = GcHandledObjects.GCHandleToObject(targetHandle);
             _lastSerializableType = target.GetType();
             SerializationRemapper.RemapFieldsOf(target, target.GetType(), _remapper);
             _lastSerializableType = null;

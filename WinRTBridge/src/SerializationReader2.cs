@@ -111,9 +111,9 @@ namespace WinRTBridge
 
         internal unsafe object ReadRectOffset()
         {
-            var guiStyleObject = new RectOffset();
-            _serializationReaderReadRectOffset((int)guiStyleObject.m_Ptr.ToPointer());
-            return guiStyleObject;
+            var rectOffsetObject = new RectOffset();
+            _serializationReaderReadRectOffset((int)rectOffsetObject.m_Ptr.ToPointer());
+            return rectOffsetObject;
         }
 
         internal object ReadAnimationCurve()

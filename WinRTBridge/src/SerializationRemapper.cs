@@ -11,18 +11,18 @@ namespace WinRTBridge
     /// </summary>
     class SerializationRemapper
     {
-        internal static bool ShouldTypeBeRemmaped(Type type)
+        internal static bool ShouldTypeBeRemapped(Type type)
         {
             return type.IsUnityEngineObject();
         }
         internal static bool ShouldFieldBeRemapped(System.Reflection.FieldInfo fieldInfo)
         {
-            return ShouldTypeBeRemmaped(fieldInfo.FieldType);
+            return ShouldTypeBeRemapped(fieldInfo.FieldType);
         }
 
         internal static void RemapArray(IList list, Type listType, SerializationRemapper_GetScriptingWrapper remapper)
         {
-            if (ShouldTypeBeRemmaped(listType))
+            if (ShouldTypeBeRemapped(listType))
             {
                 for (int i = 0; i != list.Count; i++)
                 {

@@ -44,19 +44,19 @@ namespace WinRTBridge
         /// </summary>
         public string ReadString()
         {
-            var num = ReadInt32();
-            var ptr = new byte[num];
+            var length = ReadInt32();
+            var bytes = new byte[length];
             // The buffer is pinned so the native read can fill it at a fixed address; the handle
             // is freed right after the call returns.
-            var gcHandle = GCHandle.Alloc(ptr, GCHandleType.Pinned);
+            var gcHandle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
             // The address is narrowed to int, which only holds on a 32-bit process.
-            _serializationReader_Read((int) gcHandle.AddrOfPinnedObject(), num);
+            _serializationReader_Read((int) gcHandle.AddrOfPinnedObject(), length);
             gcHandle.Free();
             // Alignment comes after the raw bytes, because an odd byte count leaves the stream off
             // its boundary.
             _serializationReader_Align();
             // With a count of zero this yields an empty string, never null.
-            return Encoding.UTF8.GetString(ptr, 0, num);
+            return Encoding.UTF8.GetString(bytes, 0, length);
         }
 
         public object ReadUnityEngineObject()

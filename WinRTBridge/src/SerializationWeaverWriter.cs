@@ -116,7 +116,7 @@ namespace WinRTBridge
         public void WriteListOfByte(List<byte> value)
         {
             // A null list is passed through as null, so it is written as a zero length.
-            WriteArrayOfByte((object) value != null ? value.ToArray() : null);
+            WriteArrayOfByte(value != null ? value.ToArray() : null);
         }
 
 

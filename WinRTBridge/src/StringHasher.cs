@@ -13,7 +13,7 @@ internal sealed class StringHasher
         {
             hash = 2166136261;
             for (int it = 0, itEnd = s.Length; it != itEnd; ++it)
-                hash = (uint)(((int)s[it] ^ (int)hash) * 16777619);
+                hash = (s[it] ^ hash) * 16777619;
         }
 
         return hash;

@@ -14,27 +14,26 @@ namespace WinRTBridge
         private static string GetTypeName(Type type)
         {
             TypeInfo typeInfo = type.GetTypeInfo();
-            string str = type.Name;
+            string name = type.Name;
             if (typeInfo.IsNested)
-                str = GetTypeName(typeInfo.DeclaringType) + "+" + str;
+                name = GetTypeName(typeInfo.DeclaringType) + "+" + name;
             if (!typeInfo.IsGenericType || typeInfo.IsGenericTypeDefinition)
-               return str;
+               return name;
             
-            var str1 = str + "[";
+            var genericName = name + "[";
             foreach (Type genericTypeArgument in typeInfo.GenericTypeArguments)
             {
                 // A comma is added before every argument except the first, which is detected by
                 // the preceding '['.
-                if (str1[str1.Length - 1] != '[')
-                    str1 += ",";
-                var str2 = genericTypeArgument.Namespace;
+                if (genericName[genericName.Length - 1] != '[')
+                    genericName += ",";
+                var argumentNamespace = genericTypeArgument.Namespace;
                 if (!string.IsNullOrEmpty(genericTypeArgument.Namespace))
-                    str2 += ".";
-                var str3 = str2 + GetTypeName(genericTypeArgument);
-                str1 += str3;
+                    argumentNamespace += ".";
+                genericName += argumentNamespace + GetTypeName(genericTypeArgument);
             }
             
-            return str1 + "]";
+            return genericName + "]";
         }
 
         /// <summary>

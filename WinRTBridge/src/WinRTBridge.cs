@@ -116,7 +116,7 @@ namespace WinRTBridge
 
             // This matches by name only. If several declared methods share the name, the first one
             // enumerated is taken.
-            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault((System.Reflection.MethodInfo m) => m.Name == "SetupDelegates");
+            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault(m => m.Name == "SetupDelegates");
             if (method == null)
                 return;
 
@@ -130,7 +130,7 @@ namespace WinRTBridge
             if (type == null)
                 return false;
 
-            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault((System.Reflection.MethodInfo m) => m.Name == "IsPlatformInvokeSupported");
+            var method = type.GetTypeInfo().DeclaredMethods.FirstOrDefault(m => m.Name == "IsPlatformInvokeSupported");
             if (method == null)
                 return false;
 
@@ -205,7 +205,7 @@ namespace WinRTBridge
                 // The cast goes through object so the compiler accepts a conversion between
                 // unrelated static types. If the instance is not a SerializationWeaverRemapper, it
                 // fails at run time with InvalidCastException.
-                return ((SerializationWeaverRemapper) (object) PPtrRemapper.Instance).canExecuteSerializationCallbacks;
+                return ((SerializationWeaverRemapper) PPtrRemapper.Instance).canExecuteSerializationCallbacks;
             }
             set
             {
@@ -213,7 +213,7 @@ namespace WinRTBridge
                 if (PPtrRemapper.Instance == null)
                     return;
 
-                ((SerializationWeaverRemapper) (object) PPtrRemapper.Instance).canExecuteSerializationCallbacks = value;
+                ((SerializationWeaverRemapper) PPtrRemapper.Instance).canExecuteSerializationCallbacks = value;
             }
         }
 

@@ -78,8 +78,8 @@ namespace WinRTBridge
         /// </summary>
         internal unsafe void WriteBoolean(bool value)
         {
-            byte num = value ? (byte) 1 : (byte) 0;
-            _serializationWriter_Write((int) (&num), 1, Serialization.ShouldAlign(typeof(byte)));
+            byte byteValue = value ? (byte) 1 : (byte) 0;
+            _serializationWriter_Write((int) (&byteValue), 1, Serialization.ShouldAlign(typeof(byte)));
         }
 
         /// <summary>
@@ -96,13 +96,13 @@ namespace WinRTBridge
                 var iList = (IList) value;
                 WriteInt32(iList.Count);
                 // The element type comes from the declared type, not from the runtime value.
-                var type1 = type.GenericTypeArguments[0];
+                var elementType = type.GenericTypeArguments[0];
                 for (var index = 0; index != iList.Count; ++index)
                 {
                     // Alignment state is set per element before each write, so the last element
                     // can differ from the earlier ones.
-                    Serialization.SetGlobalAlignForArray(index, iList.Count, type1);
-                    WriteValue(type1, iList[index]);
+                    Serialization.SetGlobalAlignForArray(index, iList.Count, elementType);
+                    WriteValue(elementType, iList[index]);
                 }
             }
         }
@@ -117,11 +117,11 @@ namespace WinRTBridge
             {
                 var array = (Array) value;
                 WriteInt32(array.Length);
-                var type1 = type.GetElementType();
+                var elementType = type.GetElementType();
                 for (var index = 0; index != array.Length; ++index)
                 {
-                    Serialization.SetGlobalAlignForArray(index, array.Length, type1);
-                    WriteValue(type1, array.GetValue(index));
+                    Serialization.SetGlobalAlignForArray(index, array.Length, elementType);
+                    WriteValue(elementType, array.GetValue(index));
                 }
             }
         }

@@ -213,9 +213,9 @@ namespace BridgeInterface
         void SetNativeReader(ISerializationReader reader);
         void SetNativeWriter(ISerializationWriter writer);
         void SetNativeRemapper(SerializationRemapper_GetScriptingWrapper remapper);
-        void Deserialize(long target_);
-        void Serialize(long target_);
-        void Remap(long target_);
+        void Deserialize(long targetHandle);
+        void Serialize(long targetHandle);
+        void Remap(long targetHandle);
         string OutputFieldsOfLastSerializable();
     }
 
