@@ -284,7 +284,7 @@ namespace WinRTBridge
             public const int kHandleMask = kMaxHandlesPerBlock - 1;
 
             /// <summary>
-            /// Declared here but not referenced by the code in this class.
+            /// The count of a slot that only this table holds; a retain adds one on top of it.
             /// </summary>
             public const int kObjectAllocateOnlyByGCHandledObjects = 1;
 
@@ -362,7 +362,7 @@ namespace WinRTBridge
                     if (_handles[handle] != null || _handlesReferenceCount[handle] >= 1)
                         ExceptionHandling2.LogException(new Exception("GCHandledObjects::AllocateHandle failed to find free handle"));
                     _handles[handle] = o;
-                    _handlesReferenceCount[handle] = 1 + (retain ? 1 : 0);
+                    _handlesReferenceCount[handle] = kObjectAllocateOnlyByGCHandledObjects + (retain ? 1 : 0);
                     _handlesPendingForDeletionFrameCount[handle] = 0;
                     _freeHandlesCount--;
 
@@ -385,7 +385,7 @@ namespace WinRTBridge
                 {
                     // Compare-exchange with equal values is used as an atomic read: the slot is
                     // freed only when exactly the base count of 1 remains.
-                    if (System.Threading.Interlocked.CompareExchange(ref _handlesReferenceCount[handleId], 1, 1) != 1)
+                    if (System.Threading.Interlocked.CompareExchange(ref _handlesReferenceCount[handleId], kObjectAllocateOnlyByGCHandledObjects, kObjectAllocateOnlyByGCHandledObjects) != kObjectAllocateOnlyByGCHandledObjects)
                         return;
 
                     if (_handles[handleId] == null)
@@ -416,7 +416,7 @@ namespace WinRTBridge
                 {
                     for (int handleId = 0; handleId < kMaxHandlesPerBlock; ++handleId)
                     {
-                        if (System.Threading.Interlocked.CompareExchange(ref _handlesReferenceCount[handleId], 1, 1) != 1)
+                        if (System.Threading.Interlocked.CompareExchange(ref _handlesReferenceCount[handleId], kObjectAllocateOnlyByGCHandledObjects, kObjectAllocateOnlyByGCHandledObjects) != kObjectAllocateOnlyByGCHandledObjects)
                         {
                             _handlesPendingForDeletionFrameCount[handleId] = 0;
                             continue;
